@@ -12,5 +12,12 @@ namespace BarcodLib {
 		// Methods
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(-552)]
 		public virtual extern void AboutBox();
+
+		// Events
+		public virtual extern event _DBarcodEvents_ClickEventHandler Click;
+		public virtual extern event _DBarcodEvents_DblClickEventHandler DblClick;
+		public virtual extern event _DBarcodEvents_MouseDownEventHandler MouseDown;
+		public virtual extern event _DBarcodEvents_MouseMoveEventHandler MouseMove;
+		public virtual extern event _DBarcodEvents_MouseUpEventHandler MouseUp;
 	}
 }
