@@ -34,21 +34,21 @@ namespace BarcodLib {
 			}
 		}
 
-		public void MouseDown(short a, short b, int c, int d) {
+		public void MouseDown(short Button, short Shift, int X, int Y) {
 			if(m_MouseDownDelegate != null) {
-				m_MouseDownDelegate(a, b, c, d);
+				m_MouseDownDelegate(Button, Shift, X, Y);
 			}
 		}
 
-		public void MouseMove(short a, short b, int c, int d) {
+		public void MouseMove(short Button, short Shift, int X, int Y) {
 			if(m_MouseMoveDelegate != null) {
-				m_MouseMoveDelegate(a, b, c, d);
+				m_MouseMoveDelegate(Button, Shift, X, Y);
 			}
 		}
 
-		public void MouseUp(short a, short b, int c, int d) {
+		public void MouseUp(short Button, short Shift, int X, int Y) {
 			if(m_MouseUpDelegate != null) {
-				m_MouseUpDelegate(a, b, c, d);
+				m_MouseUpDelegate(Button, Shift, X, Y);
 			}
 		}
 
