@@ -68,7 +68,6 @@ namespace BarcodLib {
 		/// </summary>
 		public void remove_Click(_DBarcodEvents_ClickEventHandler eventHandler) {
 			bool lockTaken = false;
-			
 			int count;
 			int index;
 			_DBarcodEvents_SinkHelper sinkHelper;
@@ -82,7 +81,7 @@ namespace BarcodLib {
 							sinkHelper = (_DBarcodEvents_SinkHelper)m_aEventSinkHelpers[index];
 							// Delegate equality compares target and method, so a new delegate over
 							// the same method still matches.
-							if((sinkHelper.m_ClickDelegate != null) && (sinkHelper.m_ClickDelegate.Equals(eventHandler) & true)) {
+							if((sinkHelper.m_ClickDelegate != null) && sinkHelper.m_ClickDelegate.Equals(eventHandler)) {
 								m_aEventSinkHelpers.RemoveAt(index);
 								// Detaches this sink so the control stops calling it.
 								m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -139,7 +138,6 @@ namespace BarcodLib {
 		/// </summary>
 		public void remove_DblClick(_DBarcodEvents_DblClickEventHandler eventHandler) {
 			bool lockTaken = false;
-			
 			int count;
 			int index;
 			_DBarcodEvents_SinkHelper sinkHelper;
@@ -151,7 +149,7 @@ namespace BarcodLib {
 					if(index < count) {
 						do {
 							sinkHelper = (_DBarcodEvents_SinkHelper)m_aEventSinkHelpers[index];
-							if((sinkHelper.m_DblClickDelegate != null) && (sinkHelper.m_DblClickDelegate.Equals(eventHandler) & true)) {
+							if((sinkHelper.m_DblClickDelegate != null) && sinkHelper.m_DblClickDelegate.Equals(eventHandler)) {
 								m_aEventSinkHelpers.RemoveAt(index);
 								m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 								if(count > 1) break;
@@ -203,7 +201,6 @@ namespace BarcodLib {
 		/// </summary>
 		public void remove_MouseDown(_DBarcodEvents_MouseDownEventHandler eventHandler) {
 			bool lockTaken = false;
-			
 			int count;
 			int index;
 			_DBarcodEvents_SinkHelper sinkHelper;
@@ -215,7 +212,7 @@ namespace BarcodLib {
 					if(index < count) {
 						do {
 							sinkHelper = (_DBarcodEvents_SinkHelper)m_aEventSinkHelpers[index];
-							if((sinkHelper.m_MouseDownDelegate != null) && (sinkHelper.m_MouseDownDelegate.Equals(eventHandler) & true)) {
+							if((sinkHelper.m_MouseDownDelegate != null) && sinkHelper.m_MouseDownDelegate.Equals(eventHandler)) {
 								m_aEventSinkHelpers.RemoveAt(index);
 								m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 								if(count > 1) break;
@@ -267,7 +264,6 @@ namespace BarcodLib {
 		/// </summary>
 		public void remove_MouseMove(_DBarcodEvents_MouseMoveEventHandler eventHandler) {
 			bool lockTaken = false;
-			
 			int count;
 			int index;
 			_DBarcodEvents_SinkHelper sinkHelper;
@@ -279,7 +275,7 @@ namespace BarcodLib {
 					if(index < count) {
 						do {
 							sinkHelper = (_DBarcodEvents_SinkHelper)m_aEventSinkHelpers[index];
-							if((sinkHelper.m_MouseMoveDelegate != null) && (sinkHelper.m_MouseMoveDelegate.Equals(eventHandler) & true)) {
+							if((sinkHelper.m_MouseMoveDelegate != null) && sinkHelper.m_MouseMoveDelegate.Equals(eventHandler)) {
 								m_aEventSinkHelpers.RemoveAt(index);
 								m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 								if(count > 1) break;
@@ -331,7 +327,6 @@ namespace BarcodLib {
 		/// </summary>
 		public void remove_MouseUp(_DBarcodEvents_MouseUpEventHandler eventHandler) {
 			bool lockTaken = false;
-			
 			int count;
 			int index;
 			_DBarcodEvents_SinkHelper sinkHelper;
@@ -343,7 +338,7 @@ namespace BarcodLib {
 					if(index < count) {
 						do {
 							sinkHelper = (_DBarcodEvents_SinkHelper)m_aEventSinkHelpers[index];
-							if((sinkHelper.m_MouseUpDelegate != null) && (sinkHelper.m_MouseUpDelegate.Equals(eventHandler) & true)) {
+							if((sinkHelper.m_MouseUpDelegate != null) && sinkHelper.m_MouseUpDelegate.Equals(eventHandler)) {
 								m_aEventSinkHelpers.RemoveAt(index);
 								m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 								if(count > 1) break;
