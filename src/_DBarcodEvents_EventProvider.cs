@@ -23,10 +23,8 @@ namespace BarcodLib {
 		/// is attached. The Guid identifies the outgoing interface to look up.
 		/// </summary>
 		private void Init() {
-			IConnectionPoint connectionPoint = null;
-			Guid eventsGuid = new Guid(new byte[] {34, 205, 0, 34, 118, 17, 29, 16, 133, 245, 0, 32, 175, 30, 246, 4});
-			m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out connectionPoint);
-			m_ConnectionPoint = (IConnectionPoint) connectionPoint;
+			Guid eventsGuid = typeof(_DBarcodEvents).GUID;
+			m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out m_ConnectionPoint);
 			// Created with the connection point, so an add never sees one without the other.
 			m_aEventSinkHelpers = new ArrayList();
 		}
