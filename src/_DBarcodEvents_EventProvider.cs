@@ -36,7 +36,6 @@ namespace BarcodLib {
 		public void add_Click(_DBarcodEvents_ClickEventHandler eventHandler) {
 			bool lockTaken = false;
 			_DBarcodEvents_SinkHelper sinkHelper;
-			int cookie;
 			try {
 				// Locking this instance serialises every add and remove, including the lazy Init
 				// and the teardown.
@@ -45,11 +44,9 @@ namespace BarcodLib {
 					Init();
 				}
 				sinkHelper = new _DBarcodEvents_SinkHelper();
-				cookie = 0;
 				// Advise runs before the sink is listed, so a failing Advise leaves no list entry
 				// to undo.
-				m_ConnectionPoint.Advise(sinkHelper, out cookie);
-				sinkHelper.m_dwCookie = cookie;
+				m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
 				sinkHelper.m_ClickDelegate = eventHandler;
 				m_aEventSinkHelpers.Add(sinkHelper);
 			}
@@ -111,16 +108,13 @@ namespace BarcodLib {
 		public void add_DblClick(_DBarcodEvents_DblClickEventHandler eventHandler) {
 			bool lockTaken = false;
 			_DBarcodEvents_SinkHelper sinkHelper;
-			int cookie;
 			try {
 				Monitor.Enter(this, ref lockTaken);
 				if(m_ConnectionPoint == null) {
 					Init();
 				}
 				sinkHelper = new _DBarcodEvents_SinkHelper();
-				cookie = 0;
-				m_ConnectionPoint.Advise(sinkHelper, out cookie);
-				sinkHelper.m_dwCookie = cookie;
+				m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
 				sinkHelper.m_DblClickDelegate = eventHandler;
 				m_aEventSinkHelpers.Add(sinkHelper);
 			}
@@ -174,16 +168,13 @@ namespace BarcodLib {
 		public void add_MouseDown(_DBarcodEvents_MouseDownEventHandler eventHandler) {
 			bool lockTaken = false;
 			_DBarcodEvents_SinkHelper sinkHelper;
-			int cookie;
 			try {
 				Monitor.Enter(this, ref lockTaken);
 				if(m_ConnectionPoint == null) {
 					Init();
 				}
 				sinkHelper = new _DBarcodEvents_SinkHelper();
-				cookie = 0;
-				m_ConnectionPoint.Advise(sinkHelper, out cookie);
-				sinkHelper.m_dwCookie = cookie;
+				m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
 				sinkHelper.m_MouseDownDelegate = eventHandler;
 				m_aEventSinkHelpers.Add(sinkHelper);
 			}
@@ -237,16 +228,13 @@ namespace BarcodLib {
 		public void add_MouseMove(_DBarcodEvents_MouseMoveEventHandler eventHandler) {
 			bool lockTaken = false;
 			_DBarcodEvents_SinkHelper sinkHelper;
-			int cookie;
 			try {
 				Monitor.Enter(this, ref lockTaken);
 				if(m_ConnectionPoint == null) {
 					Init();
 				}
 				sinkHelper = new _DBarcodEvents_SinkHelper();
-				cookie = 0;
-				m_ConnectionPoint.Advise(sinkHelper, out cookie);
-				sinkHelper.m_dwCookie = cookie;
+				m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
 				sinkHelper.m_MouseMoveDelegate = eventHandler;
 				m_aEventSinkHelpers.Add(sinkHelper);
 			}
@@ -300,16 +288,13 @@ namespace BarcodLib {
 		public void add_MouseUp(_DBarcodEvents_MouseUpEventHandler eventHandler) {
 			bool lockTaken = false;
 			_DBarcodEvents_SinkHelper sinkHelper;
-			int cookie;
 			try {
 				Monitor.Enter(this, ref lockTaken);
 				if(m_ConnectionPoint == null) {
 					Init();
 				}
 				sinkHelper = new _DBarcodEvents_SinkHelper();
-				cookie = 0;
-				m_ConnectionPoint.Advise(sinkHelper, out cookie);
-				sinkHelper.m_dwCookie = cookie;
+				m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
 				sinkHelper.m_MouseUpDelegate = eventHandler;
 				m_aEventSinkHelpers.Add(sinkHelper);
 			}
