@@ -7,7 +7,7 @@ namespace BarcodLib {
 	/// Coclass for the control. Its events come from _DBarcodEvents, so handlers attach through
 	/// _DBarcodEvents_Event.
 	/// </summary>
-	[ComImport, TypeLibType((short)38), Guid("2200CD20-1176-101D-85F5-0020AF1EF604"), ClassInterface((short)0), ComSourceInterfaces("BarcodLib._DBarcodEvents\0\0")]
+	[ComImport, TypeLibType((short)38), Guid("2200CD20-1176-101D-85F5-0020AF1EF604"), ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("BarcodLib._DBarcodEvents\0\0")]
 	public class BarcodClass : _DBarcod, Barcod, _DBarcodEvents_Event {
 		// Methods
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(-552)]

@@ -4,9 +4,9 @@ namespace BarcodLib {
 	using System.Runtime.InteropServices;
 
 	/// <summary>
-	/// Dispatch-only interface (type 2), so calls go through IDispatch by DispId.
+	/// Dispatch-only interface, so calls go through IDispatch by DispId.
 	/// </summary>
-	[Guid("2200CD21-1176-101D-85F5-0020AF1EF604"), ComImport, InterfaceType((short)0x2), TypeLibType((short)0x1000)]
+	[Guid("2200CD21-1176-101D-85F5-0020AF1EF604"), ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FDispatchable)]
 	public interface _DBarcod {
 		// Methods
 		[DispId(-552), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]

@@ -7,7 +7,7 @@ namespace BarcodLib {
 	/// Dispatch interface that the sink implements. The control calls each member by DispId, so
 	/// these ids must not change.
 	/// </summary>
-	[Guid("2200CD22-1176-101D-85F5-0020AF1EF604"), ComImport, TypeLibType((short)0x1000), InterfaceType((short)0x2)]
+	[Guid("2200CD22-1176-101D-85F5-0020AF1EF604"), ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface _DBarcodEvents {
 		// Methods
 		[DispId(-600), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
